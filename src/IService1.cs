@@ -32,7 +32,8 @@ namespace MCampusWCFService
         Task<IEnumerable<DetailedDistributionCourseModel>> GetAllSubjectsForBatch(int acYr, int semId, int crsId);
         /// <summary>
         /// Answers as a list of lists so that each inner list can hold its own group of text and
-        /// value pairs; a client has to know how the outer index is laid out.
+        /// value pairs; a client has to know how the outer index is laid out: [0] each CO (Text its
+        /// Name, Value its Id), [1] each question assigned to them, in order (Text its number, Value its CO's Id).
         /// </summary>
         [OperationContract]
         Task<List<List<SelectListItem>>> GetOBE_CO_Mapping(int acYr, int semId, int crsId, int subId);
@@ -108,6 +109,16 @@ namespace MCampusWCFService
         /// </summary>
         [DataMember]
         public string YearEnd { get; set; }
+    }
+
+    [DataContract]
+    public class CourseModel
+    {
+        [DataMember]
+        public long Id { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
     }
 
     /// <summary>
